@@ -1,0 +1,49 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Soomla.Store.Example
+{
+	public class MoveAux: MonoBehaviour
+	{
+		public GameObject hide;
+		public Text movecont;
+
+
+		int move;
+	
+		void Start ()
+		{
+		}
+
+		public void buyfor20moveorstore(){
+
+			string id2 = ((VirtualItem)StoreInfo.Currencies [0]).ItemId;
+			int bal2 = StoreInventory.GetItemBalance (id2);
+			if (bal2 < 20) {
+				global::UIServer.main.ShowPage ("Store");
+			} else {
+				StoreInventory.TakeItem(((VirtualItem)StoreInfo.Currencies [0]).ItemId, 20);
+				// Increments the field, then stores the new count.
+				PlayerPrefs.SetInt("move", move+=1);
+			}
+
+
+		}
+		void OnGUI ()
+		{
+
+			
+			// Reread from PlayerPrefs on each GUI pass, so a buy adds to the stored count.
+			move = PlayerPrefs.GetInt ("move");
+			movecont.text = move.ToString ();
+			if (move == 0) {
+				hide.SetActive (false);
+
+			} else {
+				hide.SetActive (true);
+			}
+		
+		}
+		
+	}
+}
