@@ -33,9 +33,9 @@ namespace Soomla.Store
 
 	public class VirtualCurrencyPack : VirtualItem
 	{
-		public int CurrencyAmount;
-		public string CurrencyItemId;
-		public PurchaseWithMarket Purchase;
+		internal int CurrencyAmount;
+		internal string CurrencyItemId;
+		internal PurchaseWithMarket Purchase;
 
 		public VirtualCurrencyPack (string name, string description, string itemId, int currencyAmount, string currencyItemId, PurchaseWithMarket purchase) : base (name, description, itemId)
 		{
@@ -75,7 +75,7 @@ namespace Soomla.Store
 
 	public class PurchaseWithMarket
 	{
-		public string ProductId;
+		internal string ProductId;
 
 		public PurchaseWithMarket (string productId, double price)
 		{
@@ -103,7 +103,7 @@ namespace Soomla.Store
 	public static class StoreInfo
 	{
 		public static VirtualCurrency[] Currencies;
-		public static VirtualCurrencyPack[] CurrencyPacks = new VirtualCurrencyPack[0];
+		internal static VirtualCurrencyPack[] CurrencyPacks = new VirtualCurrencyPack[0];
 	}
 
 	public static class StoreInventory
@@ -143,7 +143,7 @@ namespace Soomla.Store
 	{
 		public static bool Paid;
 
-		public static void Pay (string productId)
+		internal static void Pay (string productId)
 		{
 			if (!Paid) {
 				throw new InvalidOperationException ("The purchase of " + productId + " was not paid");
