@@ -15,8 +15,8 @@ namespace Soomla.Store.Example
 		// Use this for initialization
 		void Start () 
 		{
-			// The ad-removal balance is read once here, so AppearInicial uses the value from when
-			// this component started.
+			// The ad-removal balance is read here and again in AppearInicial, so a purchase made
+			// while this component runs stops the ads.
 			cItemId2 = StoreInfo.Currencies[1].ItemId;
 			pegarmoney2 = StoreInventory.GetItemBalance(cItemId2);
 			RequestInterstitial();
@@ -39,6 +39,7 @@ namespace Soomla.Store.Example
 		//EXIBE PUBLICIDEADE 
 		public void AppearInicial()
 		{
+			pegarmoney2 = StoreInventory.GetItemBalance(cItemId2);
 			// Each interstitial can be shown only once, so a new one is requested right after
 			// showing.
 			if(interstitial.IsLoaded()  && pegarmoney2 <= 0){

@@ -123,7 +123,7 @@ public class StoreTests
 	}
 
 	[Fact]
-	public void NoAdsStopsInterstitialsOfAdsStartedAfterIt ()
+	public void NoAdsStopsInterstitials ()
 	{
 		StoreControl control = StartStore (0, false);
 		SetBalance (NoAds, 0);
@@ -131,7 +131,7 @@ public class StoreTests
 		Paid (control.noads);
 		Assert.Equal (400, StoreInventory.GetItemBalance (StoreInfo.Currencies [1].ItemId));
 		MyAdmob after = StartAds ();
-		Assert.Contains ("ca-app-pub-", Printed (before.AppearInicial));
+		Assert.Equal ("", Printed (before.AppearInicial));
 		Assert.Equal ("", Printed (after.AppearInicial));
 	}
 
