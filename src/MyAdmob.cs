@@ -9,16 +9,16 @@ namespace Soomla.Store.Example
 	public class MyAdmob : MonoBehaviour 
     {
 		private InterstitialAd interstitial;
-		private int pegarmoney2;
-		private string cItemId2;
+		private int noAdsBalance;
+		private string noAdsItemId;
 		
 		// Use this for initialization
 		void Start () 
 		{
 			// The ad-removal balance is read here and again in AppearInicial, so a purchase made
 			// while this component runs stops the ads.
-			cItemId2 = StoreInfo.Currencies[1].ItemId;
-			pegarmoney2 = StoreInventory.GetItemBalance(cItemId2);
+			noAdsItemId = StoreInfo.Currencies[1].ItemId;
+			noAdsBalance = StoreInventory.GetItemBalance(noAdsItemId);
 			RequestInterstitial();
 		}
 
@@ -39,10 +39,10 @@ namespace Soomla.Store.Example
 		//EXIBE PUBLICIDEADE 
 		public void AppearInicial()
 		{
-			pegarmoney2 = StoreInventory.GetItemBalance(cItemId2);
+			noAdsBalance = StoreInventory.GetItemBalance(noAdsItemId);
 			// Each interstitial can be shown only once, so a new one is requested right after
 			// showing.
-			if(interstitial.IsLoaded()  && pegarmoney2 <= 0){
+			if(interstitial.IsLoaded()  && noAdsBalance <= 0){
 				interstitial.Show();
 				RequestInterstitial();
 			}
