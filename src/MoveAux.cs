@@ -17,12 +17,12 @@ namespace Soomla.Store.Example
 
 		public void buyfor20moveorstore(){
 
-			string id2 = ((VirtualItem)StoreInfo.Currencies [0]).ItemId;
-			int bal2 = StoreInventory.GetItemBalance (id2);
-			if (bal2 < 20) {
+			string coinItemId = StoreInfo.Currencies [0].ItemId;
+			int coinBalance = StoreInventory.GetItemBalance (coinItemId);
+			if (coinBalance < 20) {
 				global::UIServer.main.ShowPage ("Store");
 			} else {
-				StoreInventory.TakeItem(((VirtualItem)StoreInfo.Currencies [0]).ItemId, 20);
+				StoreInventory.TakeItem(StoreInfo.Currencies [0].ItemId, 20);
 				// Increments the field, then stores the new count.
 				PlayerPrefs.SetInt("move", move+=1);
 			}

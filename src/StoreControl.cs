@@ -13,7 +13,7 @@ namespace Soomla.Store.Example
 		public Text coins;
 		public Text coins2;
 		public Text coins3;
-		private string cItemId;
+		private string coinItemId;
 		public GameObject[] buttonbuy;
 		public Text[] powersfield;
 		
@@ -142,11 +142,11 @@ namespace Soomla.Store.Example
 			powersfield [3].text = finger.ToString ();
 			powersfield [4].text = bomb.ToString ();
         	// pegar valores do sistema de armazenamento
-			cItemId = StoreInfo.Currencies[0].ItemId;
-			int pegarmoney = StoreInventory.GetItemBalance(cItemId);
-			coins3.text = pegarmoney.ToString();// main page
-			coins.text = pegarmoney.ToString();
-			coins2.text = pegarmoney.ToString(); // store page
+			coinItemId = StoreInfo.Currencies[0].ItemId;
+			int coinBalance = StoreInventory.GetItemBalance(coinItemId);
+			coins3.text = coinBalance.ToString();// main page
+			coins.text = coinBalance.ToString();
+			coins2.text = coinBalance.ToString(); // store page
 			// Power-up labels and buy buttons refresh only while the store page is active.
 			if (Store.activeSelf) { // se ativa a store
 				//passa os valores dos power-ups
@@ -158,34 +158,34 @@ namespace Soomla.Store.Example
 				powers[5].text = finger.ToString();
 				powers[6].text = bomb.ToString();
 				// se moedas temos que liberar nn ou blockear butoes na store
-				if (pegarmoney >= 100) {
+				if (coinBalance >= 100) {
 					buttonbuy[0].SetActive(true);
 					buttonbuy[1].SetActive(true);
 				} else {
 					buttonbuy[0].SetActive(false);
 					buttonbuy[1].SetActive(false);
 				}
-				if (pegarmoney >= 120) {
+				if (coinBalance >= 120) {
 					buttonbuy[2].SetActive(true);
 				} else {
 					buttonbuy[2].SetActive(false);
 				}
-				if (pegarmoney >= 150) {
+				if (coinBalance >= 150) {
 					buttonbuy[3].SetActive(true);
 				} else {
 					buttonbuy[3].SetActive(false);
 				}
-				if (pegarmoney >= 170) {
+				if (coinBalance >= 170) {
 					buttonbuy[4].SetActive(true);
 				} else {
 					buttonbuy[4].SetActive(false);
 				}
-				if (pegarmoney >= 190) {
+				if (coinBalance >= 190) {
 					buttonbuy[5].SetActive(true);
 				} else {
 					buttonbuy[5].SetActive(false);
 				}
-				if (pegarmoney >= 200) {
+				if (coinBalance >= 200) {
 					buttonbuy[6].SetActive(true);
 				} else {
 					buttonbuy[6].SetActive(false);

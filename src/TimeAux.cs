@@ -17,11 +17,11 @@ namespace Soomla.Store.Example
 		// para comprar power up
 		public void buyfor20moveorstore()
 		{
-			string itemtaux = StoreInfo.Currencies[0].ItemId;
-			int itemmoed = StoreInventory.GetItemBalance (itemtaux);
+			string coinItemId = StoreInfo.Currencies[0].ItemId;
+			int coinBalance = StoreInventory.GetItemBalance (coinItemId);
 			// One unit of the time power-up costs 20 coins; with fewer coins the player is sent to
 			// the Store page.
-			if (itemmoed < 20) { // caso não haje moedas suficiente manda pra store
+			if (coinBalance < 20) { // caso não haje moedas suficiente manda pra store
 				global::UIServer.main.ShowPage("Store");
 			} else {
 				StoreInventory.TakeItem (StoreInfo.Currencies [0].ItemId, 20);
