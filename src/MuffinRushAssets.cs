@@ -20,16 +20,16 @@ namespace Soomla.Store.Example
 		public const string NO_PROPAGANDA_ITEM_ID     = "currency_propaganda";  //ITEM VIRTUAL CURRENCY 2
 	
 		//PRODUCT ID PURCHASE MARKET
-		public const string AAA_TENMUFF_PACK_PRODUCT_ID     = "400_moedas";
+		public const string COINS_400_PACK_PRODUCT_ID     = "400_moedas";
 		/// <summary>
 		/// Each pack's item id equals its market product id, and StoreControl buys packs by these
 		/// literal strings, so a rename must change both places.
 		/// </summary>
-		public const string BBB_FIFTYMUFF_PACK_PRODUCT_ID   	= "1200_moedas";
-		public const string CCC_FOURHUNDMUFF_PACK_PRODUCT_ID  = "4000_moedas";
-		public const string DDD_THOUSANDMUFF_PACK_PRODUCT_ID  = "10000_moedas";
+		public const string COINS_1200_PACK_PRODUCT_ID   	= "1200_moedas";
+		public const string COINS_4000_PACK_PRODUCT_ID  = "4000_moedas";
+		public const string COINS_10000_PACK_PRODUCT_ID  = "10000_moedas";
 		public const string PROPAGANDA_PACK_PRODUCT_ID = "no_ads";
-		public const string MUFFINCAKE_ITEM_ID		= "fruit_cake";
+		public const string FRUITCAKE_ITEM_ID		= "fruit_cake";
 		public const string PAVLOVA_ITEM_ID		= "pavlova";
 		public const string CHOCLATECAKE_ITEM_ID		= "chocolate_cake";
 		public const string CREAMCUP_ITEM_ID		= "cream_cup";
@@ -67,44 +67,44 @@ namespace Soomla.Store.Example
 		/// The count argument is what gets credited to the coin balance. For example, buying this
 		/// pack for 1.99 gives 400 coins, which covers four 100-coin power-ups.
 		/// </summary>
-		public static VirtualCurrencyPack TENMUFF_PACK = new VirtualCurrencyPack(
+		public static VirtualCurrencyPack COINS_400_PACK = new VirtualCurrencyPack(
 			"400 Moedas",                    // name
 			"Você ganhará 400 moedas!",				// description
-			AAA_TENMUFF_PACK_PRODUCT_ID,		// item id
+			COINS_400_PACK_PRODUCT_ID,		// item id
 			400,							// number of currencies in the pack
 			MUFFIN_CURRENCY_ITEM_ID,			// the currency associated with this pack
-			new PurchaseWithMarket(AAA_TENMUFF_PACK_PRODUCT_ID, 1.99)
+			new PurchaseWithMarket(COINS_400_PACK_PRODUCT_ID, 1.99)
 			);
-		public static VirtualCurrencyPack FIFTYMUFF_PACK = new VirtualCurrencyPack(
+		public static VirtualCurrencyPack COINS_1200_PACK = new VirtualCurrencyPack(
 			"1200 Moedas",                    // name
 			"Você ganhará 1200 moedas!",				// description
-			BBB_FIFTYMUFF_PACK_PRODUCT_ID,		// item id
+			COINS_1200_PACK_PRODUCT_ID,		// item id
 			1200,							// number of currencies in the pack
 			MUFFIN_CURRENCY_ITEM_ID,			// the currency associated with this pack
-			new PurchaseWithMarket(BBB_FIFTYMUFF_PACK_PRODUCT_ID, 3.99)
+			new PurchaseWithMarket(COINS_1200_PACK_PRODUCT_ID, 3.99)
 			);
-		public static VirtualCurrencyPack FOURHUNDMUFF_PACK = new VirtualCurrencyPack(
+		public static VirtualCurrencyPack COINS_4000_PACK = new VirtualCurrencyPack(
 			"4000 Moedas",                    // name
 			"Você ganhará 4000 moedas!",				// description
-			CCC_FOURHUNDMUFF_PACK_PRODUCT_ID,		// item id
+			COINS_4000_PACK_PRODUCT_ID,		// item id
 			4000,							// number of currencies in the pack
 			MUFFIN_CURRENCY_ITEM_ID,			// the currency associated with this pack
-			new PurchaseWithMarket(CCC_FOURHUNDMUFF_PACK_PRODUCT_ID, 5.99)
+			new PurchaseWithMarket(COINS_4000_PACK_PRODUCT_ID, 5.99)
 			);
-		public static VirtualCurrencyPack THOUSANDMUFF_PACK = new VirtualCurrencyPack(
+		public static VirtualCurrencyPack COINS_10000_PACK = new VirtualCurrencyPack(
 			"10000 Moedas",                    // name
 			"Você ganhará 10000 moedas!",				// description
-			DDD_THOUSANDMUFF_PACK_PRODUCT_ID,		// item id
+			COINS_10000_PACK_PRODUCT_ID,		// item id
 			10000,							// number of currencies in the pack
 			MUFFIN_CURRENCY_ITEM_ID,			// the currency associated with this pack
-			new PurchaseWithMarket(DDD_THOUSANDMUFF_PACK_PRODUCT_ID, 11.99)
+			new PurchaseWithMarket(COINS_10000_PACK_PRODUCT_ID, 11.99)
 			);
 
 		// VIRTUAL GOOD
-		public static VirtualGood MUFFINCAKE_GOOD = new SingleUseVG(
+		public static VirtualGood FRUITCAKE_GOOD = new SingleUseVG(
 			"Fruit Cake",                  
 			"Customers buy a double portion on each purchase of this cake",
-			MUFFINCAKE_ITEM_ID,		
+			FRUITCAKE_ITEM_ID,		
 			new PurchaseWithVirtualItem(MUFFIN_CURRENCY_ITEM_ID, 225)
 			);
 
@@ -136,7 +136,7 @@ namespace Soomla.Store.Example
 		// considered meta data (=not visible to the rest of the store,
 		// only used for display on the user's "shelf"
 		public static VirtualCategory GENERAL_CATEGORY = new VirtualCategory(
-			"General", new List<string>(new string[] { MUFFINCAKE_ITEM_ID, PAVLOVA_ITEM_ID, CHOCLATECAKE_ITEM_ID, CREAMCUP_ITEM_ID })
+			"General", new List<string>(new string[] { FRUITCAKE_ITEM_ID, PAVLOVA_ITEM_ID, CHOCLATECAKE_ITEM_ID, CREAMCUP_ITEM_ID })
 			);
 
 		/// <summary>
@@ -163,13 +163,13 @@ namespace Soomla.Store.Example
 
         // Goods 
         public VirtualGood[] GetGoods(){
-			return new VirtualGood[] { MUFFINCAKE_GOOD, PAVLOVA_GOOD, CHOCLATECAKE_GOOD, CREAMCUP_GOOD, NO_ADS_LTVG};
+			return new VirtualGood[] { FRUITCAKE_GOOD, PAVLOVA_GOOD, CHOCLATECAKE_GOOD, CREAMCUP_GOOD, NO_ADS_LTVG};
         }
 
         // Money packs
         public VirtualCurrencyPack[] GetCurrencyPacks(){
             // Only packs listed here can be bought by item id through StoreInventory.BuyItem.
-            return new VirtualCurrencyPack[] {TENMUFF_PACK, FIFTYMUFF_PACK, FOURHUNDMUFF_PACK, THOUSANDMUFF_PACK, PROPAGANDA_PACK};
+            return new VirtualCurrencyPack[] {COINS_400_PACK, COINS_1200_PACK, COINS_4000_PACK, COINS_10000_PACK, PROPAGANDA_PACK};
         }
 
         // Categories 
