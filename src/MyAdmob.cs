@@ -15,10 +15,9 @@ namespace Soomla.Store.Example
 		// Use this for initialization
 		void Start () 
 		{
-			// The ad-removal balance is read here and again in AppearInicial, so a purchase made
-			// while this component runs stops the ads.
+			// AppearInicial reads the ad-removal balance each time, so a purchase made while this
+			// component runs stops the ads.
 			noAdsItemId = StoreInfo.Currencies[1].ItemId;
-			noAdsBalance = StoreInventory.GetItemBalance(noAdsItemId);
 			RequestInterstitial();
 		}
 
